@@ -1,0 +1,31 @@
+namespace IxriLor.Client.Plugins
+{
+    using IxriLor.Client.Common.Interfaces;
+    using System.Net;
+
+    public class HttpPostSubmitter : ContentSubmitterBase 
+    {
+        public HttpPostSubmitter()
+        {
+        }
+
+        private void postXmlTransaction(string url, string xmlData)
+        {                        
+            using (WebClient webClient = new WebClient())
+            {
+                // UploadString sends the content with POST, and an error status reaches the caller
+                // as a WebException.
+                webClient.UploadString(url, xmlData);
+            }
+        }
+
+        /// <summary>
+        /// Only serverUri and content are used.
+        /// </summary>
+        public override void SubmitContent(string serverUri, string userName, string token, string title, string content)
+        {
+            string url = string.Format("{0}", serverUri);
+            postXmlTransaction(url, content);
+        }
+    }
+}
