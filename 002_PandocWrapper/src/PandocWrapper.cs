@@ -19,6 +19,7 @@ namespace PandocWrapper {
 		
 		public string Convert(string source, string input, string output) {
 			string pandocExec = @"C:\Program Files\Pandoc\bin\pandoc.exe";
+			if (!File.Exists(pandocExec)) pandocExec = "pandoc";
 			string pandocArgs = string.Format("-r {0} -t {1}", QuoteArgument(input), QuoteArgument(output));
 			
 			ProcessStartInfo pandocStartInfo = new ProcessStartInfo(pandocExec, pandocArgs);

@@ -1,0 +1,40 @@
+using System;
+using System.ComponentModel;
+using System.Net;
+using System.Xml;
+using IxriLor.Client.Plugins;
+using Xunit;
+
+public class PluginTests
+{
+    const string Item = "<item><title>Plugin test</title><body>Hello '''wiki'''</body></item>";
+
+    [Fact]
+    public void HttpPostSubmitterPostsTheContent()
+    {
+        using (var listener = new PostListener())
+        {
+            var received = listener.Receive(1);
+            new HttpPostSubmitter().SubmitContent(listener.Uri, null, null, "Plugin test", Item);
+            Assert.Equal(Item, received.Result[0]);
+        }
+    }
+
+    [Fact]
+    public void MediaWikiContentSubmitterCreatesThePage()
+    {
+        string wiki = Environment.GetEnvironmentVariable("WIKI_URI");
+        string title = "Plugin test " + Guid.NewGuid();
+        try
+        {
+            new MediaWikiContentSubmitter().SubmitContent(wiki, "Admin", Environment.GetEnvironmentVariable("WIKI_PASSWORD"), title, Item);
+        }
+        catch (Win32Exception)
+        {
+            // Mono cannot open the page in a browser; the page is made before that step.
+        }
+        string page = new WebClient().DownloadString(wiki + "/index.php?action=raw&title=" + Uri.EscapeDataString(title));
+        Assert.Equal("Hello '''wiki'''", page);
+        Assert.Throws<XmlException>(() => new MediaWikiContentSubmitter().SubmitContent(wiki, "Admin", "", title, "not xml"));
+    }
+}
