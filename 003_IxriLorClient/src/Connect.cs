@@ -60,9 +60,8 @@ namespace IxriLor.Client
             Microsoft.Office.Core.CommandBarButton Ctrl,
             ref bool CancelDefault)
         {
-            // The dialog result is not checked here, so the document is submitted whether the
-            // dialog was confirmed or cancelled.
-            showOptions();
+            if (!showOptions())
+                return;
             var form = new UI.FrmProgress();
             try
             {
