@@ -4,14 +4,10 @@ using Xunit;
 public class PandocWrapperTests
 {
     [Fact]
-    public void ConvertTurnsHtmlIntoWikiText()
+    public void ConvertsHtmlToWikiTextAndOpensHttpLinksOnly()
     {
-        Assert.Equal("'''bold''' text", new PandocWrapper.PandocWrapper().Convert("<p><b>bold</b> text</p>", "html", "mediawiki").Trim());
-    }
-
-    [Fact]
-    public void ShellExecuteBrowserRejectsOtherThanHttp()
-    {
-        Assert.Throws<ArgumentException>(() => new PandocWrapper.PandocWrapper().ShellExecuteBrowser("file:///etc/passwd"));
+        var pandoc = new PandocWrapper.PandocWrapper();
+        Assert.Equal("'''bold''' text", pandoc.Convert("<p><b>bold</b> text</p>", "html", "mediawiki").Trim());
+        Assert.Throws<ArgumentException>(() => pandoc.ShellExecuteBrowser("file:///etc/passwd"));
     }
 }

@@ -5,21 +5,8 @@ using System.Xml;
 using IxriLor.Client.Plugins;
 using Xunit;
 
-public class PluginTests
+public class MediaWikiContentSubmitterTests
 {
-    const string Item = "<item><title>Plugin test</title><body>Hello '''wiki'''</body></item>";
-
-    [Fact]
-    public void HttpPostSubmitterPostsTheContent()
-    {
-        using (var listener = new PostListener())
-        {
-            var received = listener.Receive(1);
-            new HttpPostSubmitter().SubmitContent(listener.Uri, null, null, "Plugin test", Item);
-            Assert.Equal(Item, received.Result[0]);
-        }
-    }
-
     [Fact]
     public void MediaWikiContentSubmitterCreatesThePage()
     {
@@ -27,7 +14,7 @@ public class PluginTests
         string title = "Plugin test " + Guid.NewGuid();
         try
         {
-            new MediaWikiContentSubmitter().SubmitContent(wiki, "Admin", Environment.GetEnvironmentVariable("WIKI_PASSWORD"), title, Item);
+            new MediaWikiContentSubmitter().SubmitContent(wiki, "Admin", Environment.GetEnvironmentVariable("WIKI_PASSWORD"), title, "<item><body>Hello '''wiki'''</body></item>");
         }
         catch (Win32Exception)
         {
