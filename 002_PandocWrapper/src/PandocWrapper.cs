@@ -42,6 +42,8 @@ namespace PandocWrapper {
 			using (StreamReader sourceHtmlStream = new StreamReader(pandoc.StandardOutput.BaseStream)) {
 				sourceHtml = sourceHtmlStream.ReadToEnd();
 			}
+			pandoc.WaitForExit();
+			pandoc.Dispose();
 			
 			return sourceHtml;
 		}
