@@ -22,7 +22,7 @@ namespace IxriLor.Client.Plugins
         /// <summary>
         /// Only serverUri and content are used.
         /// </summary>
-        public override void SubmitContent(string serverUri, string userName, string token, string title, string content)
+        public override void SubmitContent(string serverUri, string userName, string password, string title, string content)
         {
             string url = string.Format("{0}", serverUri);
             postXmlTransaction(url, content);

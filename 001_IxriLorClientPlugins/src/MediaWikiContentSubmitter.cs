@@ -14,12 +14,12 @@ namespace IxriLor.Client.Plugins
     {
         public override void SubmitContent(string serverUri, string userName, string password, string title, string content)
         {
-            Wiki nohupWiki = new Wiki(serverUri);
+            Wiki wiki = new Wiki(serverUri);
             // Transforming before Login means that malformed XML or a missing stylesheet fails
             // before any request reaches the wiki.
             string wikiContent = transformContent(content);
-            nohupWiki.Login(userName, password);
-            nohupWiki.CreatePage(title, wikiContent, true);
+            wiki.Login(userName, password);
+            wiki.CreatePage(title, wikiContent, true);
 
             // This runs only after CreatePage returns. A null title opens the bare
             // index.php?title= address.
@@ -48,11 +48,11 @@ namespace IxriLor.Client.Plugins
                     // Rethrowing keeps the original exception and stack trace after logging.
                     throw;
                 }
-                XmlDocument xmlResponse = new XmlDocument();
+                XmlDocument contentDocument = new XmlDocument();
                 // Throws on empty or malformed content.
-                xmlResponse.LoadXml(xmlResult);
+                contentDocument.LoadXml(xmlResult);
                 // Transform the document.
-                System.Xml.XPath.XPathNavigator nav2 = xmlResponse.CreateNavigator();
+                System.Xml.XPath.XPathNavigator nav2 = contentDocument.CreateNavigator();
 
                 nav2.MoveToFirst();                
                 

@@ -31,7 +31,7 @@ namespace PandocWrapper {
 			pandocStartInfo.UseShellExecute = false;
 			pandoc.Start();
 			
-			String sourceHtml = "";
+			string result = "";
 			
 			byte[] buffer = Encoding.UTF8.GetBytes(source);
 			pandoc.StandardInput.BaseStream.Write(buffer, 0 , buffer.Length);
@@ -39,13 +39,13 @@ namespace PandocWrapper {
 			// indefinitely.
 			pandoc.StandardInput.Close();
 			
-			using (StreamReader sourceHtmlStream = new StreamReader(pandoc.StandardOutput.BaseStream)) {
-				sourceHtml = sourceHtmlStream.ReadToEnd();
+			using (StreamReader outputReader = new StreamReader(pandoc.StandardOutput.BaseStream)) {
+				result = outputReader.ReadToEnd();
 			}
 			pandoc.WaitForExit();
 			pandoc.Dispose();
 			
-			return sourceHtml;
+			return result;
 		}
 		
 		private static string QuoteArgument(string value) {

@@ -116,18 +116,18 @@ namespace IxriLor.Client
         /// </summary>
         private void contextMenu_click(CommandBarButton Ctrl, ref bool CancelDefault)
         {
-            var explorer = _outlookApplication.ActiveInspector();
+            var inspector = _outlookApplication.ActiveInspector();
             try
             {
                 // An empty or missing selection does nothing and shows no message.
                 if (_outlookApplication.ActiveExplorer().Selection != null
                     && _outlookApplication.ActiveExplorer().Selection.Count > 0)
                 {
-                    var obj = _outlookApplication.ActiveExplorer().Selection;
+                    var selection = _outlookApplication.ActiveExplorer().Selection;
                     // Each selected item gets its own progress window and its own try block, so a
                     // failure on one item is logged and shown, and the loop carries on with the
                     // next item.
-                    foreach (var item in obj)
+                    foreach (var item in selection)
                     {
                         Common.Logger.DebugFormat("Connect._commandButton_Click", "processing item {0}", item.ToString());
                         var form = new UI.FrmProgress();
