@@ -44,7 +44,7 @@ namespace IxriLor.Client.Plugins
                 }
                 catch (Exception)
                 {
-                    Logger.DebugFormat("OutlookController.SubmitItemToWIki", "could not find path to xslt...", "");
+                    Logger.DebugFormat("MediaWikiContentSubmitter.transformContent", "could not find path to xslt...", "");
                     // Rethrowing keeps the original exception and stack trace after logging.
                     throw;
                 }

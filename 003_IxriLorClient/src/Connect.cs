@@ -75,7 +75,7 @@ namespace IxriLor.Client
             }
             catch (Exception ex)
             {
-                Common.Logger.DebugFormat("Connect.contextMenu_click", ex.ToString());
+                Common.Logger.DebugFormat("Connect.wordButton_click", ex.ToString());
                 MessageBox.Show(ex.ToString());
             }
             finally
@@ -129,7 +129,7 @@ namespace IxriLor.Client
                     // next item.
                     foreach (var item in selection)
                     {
-                        Common.Logger.DebugFormat("Connect._commandButton_Click", "processing item {0}", item.ToString());
+                        Common.Logger.DebugFormat("Connect.contextMenu_click", "processing item {0}", item.ToString());
                         var form = new UI.FrmProgress();
                         try
                         {
@@ -156,7 +156,7 @@ namespace IxriLor.Client
             {
                 // This outer handler catches failures that happen while reading the selection
                 // itself, before or between item submissions.
-                Common.Logger.Error("Connect._commandButton_Click", ex);
+                Common.Logger.Error("Connect.contextMenu_click", ex);
                 MessageBox.Show(ex.ToString());
             }
 
