@@ -24,8 +24,7 @@ namespace IxriLor.Client.Plugins
         /// </summary>
         public override void SubmitContent(string serverUri, string userName, string password, string title, string content)
         {
-            string url = string.Format("{0}", serverUri);
-            postXmlTransaction(url, content);
+            postXmlTransaction(serverUri, content);
         }
     }
 }
