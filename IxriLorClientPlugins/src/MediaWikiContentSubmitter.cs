@@ -39,8 +39,8 @@ namespace IxriLor.Client.Plugins
                 try
                 {
                     xsltDocument.Load(xsltPath);
-                    System.Xml.XPath.XPathNavigator nav = xsltDocument.CreateNavigator();
-                    xslt.Load(nav);//This overload loads the XSLT style sheet from an XPathNavigator created with CreateNavigator on XmlDocument.
+                    System.Xml.XPath.XPathNavigator xsltNavigator = xsltDocument.CreateNavigator();
+                    xslt.Load(xsltNavigator);//This overload loads the XSLT style sheet from an XPathNavigator created with CreateNavigator on XmlDocument.
                 }
                 catch (Exception)
                 {
@@ -52,13 +52,13 @@ namespace IxriLor.Client.Plugins
                 // Throws on empty or malformed content.
                 contentDocument.LoadXml(xmlResult);
                 // Transform the document.
-                System.Xml.XPath.XPathNavigator nav2 = contentDocument.CreateNavigator();
+                System.Xml.XPath.XPathNavigator contentNavigator = contentDocument.CreateNavigator();
 
-                nav2.MoveToFirst();                
+                contentNavigator.MoveToFirst();                
                 
                 using (MemoryStream answerStream = new MemoryStream())
                 {
-                    xslt.Transform(nav2, null, answerStream);
+                    xslt.Transform(contentNavigator, null, answerStream);
 
                     // We reset stream and read it from there.
                     answerStream.Seek(0, SeekOrigin.Begin);
